@@ -1,0 +1,9 @@
+namespace LobbyCentral.Desktop_Alert.classes
+{
+    public enum NotificationWindowType
+    {
+        NORMAL,
+        APPOINTMENT,
+        VISITOR
+    }
+}
