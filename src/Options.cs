@@ -27,8 +27,8 @@ namespace LobbyCentral.Desktop_Alert
             {
                 // The saved queues are ticked by their queue ID, the second field of an entry.
                 string file = Common.GetUserPersonalFolder() + "\\QueueList.txt";
-                string[] saved = File.Exists(file) ? File.ReadAllLines(file) : new string[0];
-                List<string> savedIDs = saved.Length > 0 ? saved[0].Split(',').Select(q => q.Split('|')).Where(s => s.Length > 1).Select(s => s[1]).ToList() : new List<string>();
+                string saved = File.Exists(file) ? File.ReadAllLines(file).FirstOrDefault() ?? "" : "";
+                List<string> savedIDs = saved.Split(',').Select(q => q.Split('|')).Where(s => s.Length > 1).Select(s => s[1]).ToList();
 
                 queues = new JSONHelper().GetQueues();
                 foreach (LMQueueDS q in queues)
