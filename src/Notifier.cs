@@ -28,6 +28,9 @@ namespace LobbyCentral.Desktop_Alert
         List<int> locationIDS;
         int totalPending;
         int lastCount = 0;
+        // Alerts on the websocket thread and Load or Refresh on the UI thread change the counts
+        // under this lock, one at a time.
+        readonly object countLock = new object();
 
         string soundFile = "";
         public Notifier() : base()
@@ -66,7 +69,7 @@ namespace LobbyCentral.Desktop_Alert
                 if (LoadQueuesToMonitor())
                 {
                     BeginMonitoring(locationIDS);
-                    LoadQueueCounts(0);
+                    lock (countLock) LoadQueueCounts(0);
                     UpdateNotifyIcon();
                 }
                 else
@@ -457,9 +460,12 @@ namespace LobbyCentral.Desktop_Alert
             {
                 // The total is reset here, so a manual refresh never counts as an increase and
                 // never raises a toast.
-                totalPending = 0;
-                LoadQueueCounts(0);
-                UpdateNotifyIcon();
+                lock (countLock)
+                {
+                    totalPending = 0;
+                    LoadQueueCounts(0);
+                    UpdateNotifyIcon();
+                }
             }
             catch (Exception ex)
             {
@@ -484,7 +490,7 @@ namespace LobbyCentral.Desktop_Alert
                     {
                         QueueObject q= queueList.Find(x => x.ID == mWSO.QueueID);
                         if(q != null) {
-                            PopUpToast(mWSO.QueueID, mWSO.LocationID);
+                            lock (countLock) PopUpToast(mWSO.QueueID, mWSO.LocationID);
                         }
                     }
                     else if (mWSO.QueueID == -850 && notifyAppointments)
