@@ -171,8 +171,8 @@ namespace LobbyCentral.Desktop_Alert
             try
             {
                 int locationID = 0;
-                JSONHelper mh = new JSONHelper();
-                LMQueueDS queue = mh.GetQueue(queueID);
+                JSONHelper helper = new JSONHelper();
+                LMQueueDS queue = helper.GetQueue(queueID);
                 if (queue != null)
                 {
                     locationID = queue.LocationID;
@@ -193,8 +193,8 @@ namespace LobbyCentral.Desktop_Alert
         {
             try
             {
-                JSONHelper mh = new JSONHelper();
-                List<MobileRequestDS> mrList = mh.GetPendingRequests(0, queueID);
+                JSONHelper helper = new JSONHelper();
+                List<MobileRequestDS> mrList = helper.GetPendingRequests(0, queueID);
 
                 //reset all counts back to 0
                 if (queueID == 0)
@@ -480,29 +480,29 @@ namespace LobbyCentral.Desktop_Alert
             try
             {   
                 var js = new JavaScriptSerializer();
-                QueueAlert mWSO = js.Deserialize<QueueAlert>(data);
+                QueueAlert alert = js.Deserialize<QueueAlert>(data);
 
-                if (mWSO != null)
+                if (alert != null)
                 {
                     // Alerts for queues the user did not pick are dropped here, so only monitored
                     // queues can refresh counts or raise a toast.
-                    if (mWSO.QueueID > 0)
+                    if (alert.QueueID > 0)
                     {
-                        QueueObject q= queueList.Find(x => x.ID == mWSO.QueueID);
+                        QueueObject q= queueList.Find(x => x.ID == alert.QueueID);
                         if(q != null) {
-                            lock (countLock) PopUpToast(mWSO.QueueID, mWSO.LocationID);
+                            lock (countLock) PopUpToast(alert.QueueID, alert.LocationID);
                         }
                     }
-                    else if (mWSO.QueueID == -850 && notifyAppointments)
+                    else if (alert.QueueID == -850 && notifyAppointments)
                     {
-                        AppointmentAlert appmtWO = js.Deserialize<AppointmentAlert>(data);
-                        if (appmtWO.NotifyType == 2)
+                        AppointmentAlert appointmentAlert = js.Deserialize<AppointmentAlert>(data);
+                        if (appointmentAlert.NotifyType == 2)
                         {
-                            callBack_AppointmentNotification(appmtWO.LocationID, appmtWO.UserID, appmtWO.RequestID, appmtWO.CustomerName, GalsaRel.LobbyCentral.NotifyType.APPOINTMENT);
+                            callBack_AppointmentNotification(appointmentAlert.LocationID, appointmentAlert.UserID, appointmentAlert.RequestID, appointmentAlert.CustomerName, GalsaRel.LobbyCentral.NotifyType.APPOINTMENT);
                         }
                         else
                         {
-                            callBack_AppointmentNotification(appmtWO.LocationID, appmtWO.UserID, appmtWO.RequestID, appmtWO.CustomerName, GalsaRel.LobbyCentral.NotifyType.VISITOR);
+                            callBack_AppointmentNotification(appointmentAlert.LocationID, appointmentAlert.UserID, appointmentAlert.RequestID, appointmentAlert.CustomerName, GalsaRel.LobbyCentral.NotifyType.VISITOR);
                         }
                     }
                 }
@@ -521,27 +521,27 @@ namespace LobbyCentral.Desktop_Alert
                 if (userID == Program.UserID)
                 {
                     string msg = "";
-                    NotificationWindowType wT = NotificationWindowType.APPOINTMENT;
+                    NotificationWindowType windowType = NotificationWindowType.APPOINTMENT;
                     if (notifyType == GalsaRel.LobbyCentral.NotifyType.APPOINTMENT)
                     {
                         msg = "Your appointment has signed in:  " + name;
-                        wT = NotificationWindowType.APPOINTMENT;
+                        windowType = NotificationWindowType.APPOINTMENT;
                     }
                     else if (notifyType == GalsaRel.LobbyCentral.NotifyType.VISITOR)
                     {
                         msg = "Your visitor has signed in:  " + name;
-                        wT = NotificationWindowType.VISITOR;
+                        windowType = NotificationWindowType.VISITOR;
                     }
 
 
                     if (InvokeRequired)
                     {
-                        this.BeginInvoke(new ShowToast(ShowMesssagePopup), new object[] { "", msg, 500, 3500, 500, wT });
+                        this.BeginInvoke(new ShowToast(ShowMesssagePopup), new object[] { "", msg, 500, 3500, 500, windowType });
                         this.BeginInvoke(new PlaySoundDelegate(PlaySound), new object[] { soundFile });
                     }
                     else
                     {
-                        ShowMesssagePopup("", msg, 500, 3500, 500, wT);
+                        ShowMesssagePopup("", msg, 500, 3500, 500, windowType);
                         PlaySound(soundFile);
                     }
 
