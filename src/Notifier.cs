@@ -236,7 +236,7 @@ namespace LobbyCentral.Desktop_Alert
 
                 // Both the websocket thread and the menu or Load handlers on the UI thread reach
                 // here, so the UI update is marshalled only when needed.
-                if (this.InvokeRequired)   //this method is called from changeWSStatus event on the websocket thread. the methods below will access the ui elements, so we need to invoke.
+                if (this.InvokeRequired)
                 {
                     this.BeginInvoke(new UpdateStatus(UpdateDisplayCounter), new object[] { totalPending });
                 }
